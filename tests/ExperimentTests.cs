@@ -42,11 +42,13 @@ namespace tests
             for (int i = 0; i < 9; i++)
             {
                 Assert.False(start.Enabled);
+                if (i == 6)
+                    Call(skipped, "Pb_Click", Tile(skipped, true), EventArgs.Empty);
                 skip.PerformClick();
             }
             Assert.True(start.Enabled);
             Assert.False(skip.Visible);
-            Assert.Equal(60, variables.colordiff);
+            Assert.Equal(56, variables.colordiff);
 
             var found = new pilot();
             found.Show();

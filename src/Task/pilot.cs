@@ -156,9 +156,9 @@ namespace task
             else
             {
                 crdif = crdif + crstep;
+                diffs.Add(crdif);
                 if (repeat!=2)
                 {
-                    diffs.Add(crdif);
                     repeatstaircase();
 
                     return;
