@@ -87,9 +87,9 @@ namespace tests
             Call(form, "Pb_Click", Tile(form, true), EventArgs.Empty);
             Call(form, "Pb_Click", Tile(form, true), EventArgs.Empty);
             Call(form, "Pb_Click", Tile(form, false), EventArgs.Empty);
-            Call(form, "timer1_Tick", null, EventArgs.Empty);
+            Call(form, "Ftimer_Tick", null, EventArgs.Empty);
             Assert.Empty(variables.finalres);
-            Call(form, "timer1_Tick", null, EventArgs.Empty);
+            Call(form, "Ftimer_Tick", null, EventArgs.Empty);
             resModel first = variables.finalres.Single();
             Assert.Equal(new[] { 2, 1, 1000 }, new[] { first.correctANS, first.wrongANS, first.AVG_RT });
             Assert.True(tb.Visible);
@@ -98,7 +98,7 @@ namespace tests
             for (int i = 0; i < 6; i++)
                 Call(form, "Brtimer_Tick", null, EventArgs.Empty);
             Assert.False(tb.Visible);
-            Call(form, "timer1_Tick", null, EventArgs.Empty);
+            Call(form, "Ftimer_Tick", null, EventArgs.Empty);
             Assert.Equal(-1, variables.finalres[1].AVG_RT);
             Assert.Equal("take a break", tb.Text);
 
@@ -106,7 +106,7 @@ namespace tests
                 Call(form, "Brtimer_Tick", null, EventArgs.Empty);
             Assert.False(tb.Visible);
             Call(form, "Pb_Click", Tile(form, true), EventArgs.Empty);
-            Call(form, "timer1_Tick", null, EventArgs.Empty);
+            Call(form, "Ftimer_Tick", null, EventArgs.Empty);
             Assert.Equal(new[] { 1, 2, 5 }, variables.finalres.Select(r => r.code));
             Assert.Equal(1000, variables.finalres[2].AVG_RT);
 

@@ -91,7 +91,7 @@ namespace task
             // Ftimer
             // 
             this.Ftimer.Interval = 1000;
-            this.Ftimer.Tick += new System.EventHandler(this.timer1_Tick);
+            this.Ftimer.Tick += new System.EventHandler(this.Ftimer_Tick);
             // 
             // Brtimer
             // 

@@ -170,7 +170,7 @@ namespace task
             initnextstep();
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void Ftimer_Tick(object sender, EventArgs e)
         {
             time = time - 1;
             progressBar1.Value = time;

@@ -61,7 +61,7 @@ namespace task
             this.Name = "pilot";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Form1";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.pilot_Load);
             this.ResumeLayout(false);
 
         }

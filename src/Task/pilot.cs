@@ -29,7 +29,7 @@ namespace task
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void pilot_Load(object sender, EventArgs e)
         {
             ispilot = true;
             crdif = 35;
