@@ -5,12 +5,12 @@ using System.Collections.Generic;
 
 namespace Task
 {
-    class Task  // Задание
+    class Task
     {
-        public class Chain  // Цепочка
+        public class Chain
         {
-            public List<UInt64> Numbers = new List<UInt64>();  // Số
-            public List<Int64> Positions = new List<Int64>();  // Позиции   // Позиция
+            public List<UInt64> Numbers = new List<UInt64>();
+            public List<Int64> Positions = new List<Int64>();
             public Int64 FirstFilePos,
                          LastFilePos;
             public void Clear()
@@ -25,7 +25,7 @@ namespace Task
                 Clear();
             }
 
-            public void Copy(Chain c)  // Chép
+            public void Copy(Chain c)
             {
                 FirstFilePos = c.FirstFilePos;
                 LastFilePos = c.LastFilePos;
@@ -44,13 +44,13 @@ namespace Task
         public struct StartThreadData
         {
             public String FileName;
-            public Int64 Offset,  // Смещение
+            public Int64 Offset,
                          WorkLength;
             public int ThreadID;
         }
         public static Chain[] WorkChains;
-        public static int[] WorkProgress;  // Прогресс работы
-        public static bool StopWork;  // СтопПроект
+        public static int[] WorkProgress;
+        public static bool StopWork;
         private static bool isPrime(UInt64 num)
         {
             if (num < 2)
@@ -63,33 +63,33 @@ namespace Task
         }
         private static void FindPrimes(Object td)
         {
-            String FileName = ((StartThreadData)td).FileName;   // ИмяФайла
-            Int64 Offset = ((StartThreadData)td).Offset,  // Смещение
+            String FileName = ((StartThreadData)td).FileName;
+            Int64 Offset = ((StartThreadData)td).Offset,
                   WorkLength = ((StartThreadData)td).WorkLength;
-            int ThreadID = ((StartThreadData)td).ThreadID;   // ИДНомерПотока
+            int ThreadID = ((StartThreadData)td).ThreadID;
             FileStream fs = File.Open(FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
             fs.Seek(Offset, SeekOrigin.Begin);
-            Chain ch = new Chain();  // Цепочка
+            Chain ch = new Chain();
             byte[] Buff = new byte[6];
             UInt64 Num;
             int BytesRead,
-                CurrentProgress = 0;  // ТекущийПрогресс
+                CurrentProgress = 0;
             while (true)
             {
                 Thread.Sleep(0);
-                if (StopWork)  // СтопПроект
+                if (StopWork)
                     break;
-                if (WorkLength != 0)  // РабочаяДлина   // Рабочая Длина
+                if (WorkLength != 0)
                     CurrentProgress = (int)(((fs.Position - Offset) * 100) / WorkLength);
-                if (CurrentProgress < 0)  // ТекущийПрогресс   // Текущий Прогресс
+                if (CurrentProgress < 0)
                     CurrentProgress = 0;
-                if (CurrentProgress > 100)   // ТекущийПрогресс
+                if (CurrentProgress > 100)
                     CurrentProgress = 100;
                 Monitor.Enter(WorkProgress);
-                WorkProgress[ThreadID] = CurrentProgress;  // ТекущийПрогресс
+                WorkProgress[ThreadID] = CurrentProgress;
                 Monitor.Exit(WorkProgress);
                 Num = 0;
-                if (fs.Position + 6 - Offset > WorkLength)  // РабочаяДлина   // Рабочая Длина
+                if (fs.Position + 6 - Offset > WorkLength)
                     break;
                 BytesRead = fs.Read(Buff, 0, 6);
                 if (BytesRead != 6)
@@ -107,14 +107,14 @@ namespace Task
                 }
             }
             fs.Close();
-            Monitor.Enter(WorkChains);  // РабочиеЦепочки
-            WorkChains[ThreadID] = ch;  // РабочиеЦепочки
-            Monitor.Exit(WorkChains);  // РабочиеЦепочки
+            Monitor.Enter(WorkChains);
+            WorkChains[ThreadID] = ch;
+            Monitor.Exit(WorkChains);
         }
         private static Chain FindChain(Chain ch)
         {
-            Chain tmpchain = new Chain(),  // Временнаяцепочка   // Временная цепочка
-                  result = new Chain();  // Результат
+            Chain tmpchain = new Chain(),
+                  result = new Chain();
             int count = ch.Numbers.Count;
 
             for (int i = 0; i <= count; ++i)
@@ -183,7 +183,7 @@ namespace Task
                 MyThreads[i1].Start(std);
                 StartPos += WorkPortionLength;
             }
-            StopWork = false;   // СтопПроект
+            StopWork = false;
             bool AllThreadsWorkEnded;
             do
             {
@@ -209,9 +209,9 @@ namespace Task
             }
             while (!AllThreadsWorkEnded);
             Console.WriteLine("(2/2) Finding best chain...");
-            Chain BestChain = new Chain(),  // ЛучшаяЦепочка
-                  tmpchain = new Chain(),  // Временнаяцепочка   // Временная цепочка
-                  tmp = new Chain();  // Временная
+            Chain BestChain = new Chain(),
+                  tmpchain = new Chain(),
+                  tmp = new Chain();
             if (!StopWork)
             {
                 for (int i1 = 0; i1 < NumberOfThreads; ++i1)
@@ -219,7 +219,7 @@ namespace Task
                         tmpchain.AddChain(WorkChains[i1]);
                 BestChain = FindChain(tmpchain);
             }
-            else  // Иначе
+            else
             {
                 int mx = 0;
                 for (int i1 = 0; i1 < NumberOfThreads; ++i1)
