@@ -94,11 +94,11 @@ namespace Task
                 BytesRead = fs.Read(Buff, 0, 6);
                 if (BytesRead != 6)
                     break;
-                Num += (UInt64)Buff[0];
+                Num += Buff[0];
                 for (int i = 1; i < 6; ++i)
                 {
                     Num <<= 8;
-                    Num += (UInt64)Buff[i];
+                    Num += Buff[i];
                 }
                 if (isPrime(Num))
                 {
