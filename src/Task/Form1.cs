@@ -59,7 +59,7 @@ namespace task
             int averge_reactionT = 0;
             int answers = variables.wrongans + variables.correctans;
             if (answers != 0)
-                averge_reactionT = currentStep.Rtime * 1000 / (variables.wrongans + variables.correctans);
+                averge_reactionT = currentStep.Rtime * 1000 / answers;
             else averge_reactionT = -1;
             variables.finalres.Add(new resModel
             {
