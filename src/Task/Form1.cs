@@ -56,11 +56,11 @@ namespace task
 
         void setStepdata()
         {
-            int averge_reactionT = 0;
+            int average_reactionT = 0;
             int answers = variables.wrongans + variables.correctans;
             if (answers != 0)
-                averge_reactionT = currentStep.Rtime * 1000 / answers;
-            else averge_reactionT = -1;
+                average_reactionT = currentStep.Rtime * 1000 / answers;
+            else average_reactionT = -1;
             variables.finalres.Add(new resModel
             {
                 nBlock = currentStep.nBlock,
@@ -68,7 +68,7 @@ namespace task
                 Rtime = currentStep.Rtime,
                 Ftime = currentStep.Ftime,
                 scale = currentStep.scale,
-                AVG_RT = averge_reactionT,
+                AVG_RT = average_reactionT,
                 wrongANS = variables.wrongans,
                 correctANS = variables.correctans
             });
